@@ -12,7 +12,7 @@ namespace ussdBoliviaXamarin
 	public class HomePage:ContentPage
 	{
 		StackLayout stacklay;
-		Image ads;
+		Xamarin.Forms.Image ads;
 		Label message;
 		ContentView lastView;
 		StackLayout contentStack;
@@ -29,7 +29,7 @@ namespace ussdBoliviaXamarin
 				Padding = new Thickness(0, 90, 0, 4)
 			};
 
-			ads = new Image()
+			ads = new Xamarin.Forms.Image()
 			{
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				Aspect = Aspect.AspectFit,
