@@ -20,6 +20,7 @@ namespace ussdBoliviaXamarin
 		Button lastUsedButton;
 		Button entel;
 		Button tigo;
+		Code obj;
 
 		public HomePage()
 		{
@@ -155,23 +156,6 @@ namespace ussdBoliviaXamarin
 			{
 				Navigation.PushAsync (new EntelExtraPage ());
 			};
-		}
-        public async Task getInternetData()
-        {
-			// The code data must be loaded before the saved last used id is looked up in it.
-			App.rootData = RootCodesData.getRootClassData();
-            if (App.Current.Properties.ContainsKey("lastUsedId"))
-            {
-				lastView.IsEnabled = true;
-                lastView.IsVisible = true;
-                int id = (int)App.Current.Properties["lastUsedId"];
-                // First throws if no code matches the saved id, and nothing here guards that, so a
-                // stored id missing from the current code list fails this whole method before the
-                // online data is fetched.
-                Code obj = App.rootData.codes.Where(t => t.id == id).First();
-                lastUsedButton.Text = obj.title;
-                // This adds another handler every time the page appears with a saved id, so after
-                // N appearances one tap shows N confirmation prompts.
                 lastUsedButton.Clicked += async delegate
                 {
                     var device = Resolver.Resolve<XLabs.Platform.Device.IDevice>();
@@ -191,6 +175,21 @@ namespace ussdBoliviaXamarin
                         await DisplayAlert("Error", "Este dispositivo no puede realizar llamadas", "OK");
                     }
                 };
+		}
+        public async Task getInternetData()
+        {
+			// The code data must be loaded before the saved last used id is looked up in it.
+			App.rootData = RootCodesData.getRootClassData();
+            if (App.Current.Properties.ContainsKey("lastUsedId"))
+            {
+				lastView.IsEnabled = true;
+                lastView.IsVisible = true;
+                int id = (int)App.Current.Properties["lastUsedId"];
+                // First throws if no code matches the saved id, and nothing here guards that, so a
+                // stored id missing from the current code list fails this whole method before the
+                // online data is fetched.
+                obj = App.rootData.codes.Where(t => t.id == id).First();
+                lastUsedButton.Text = obj.title;
             }
 			RootInternetCall myjson = await WebApiService.getInternetRoot();
 

@@ -13,6 +13,7 @@ using Xamarin.Forms;
 using XLabs.Platform.Device;
 using XLabs.Forms;
 using XLabs.Ioc;
+[assembly: Dependency(typeof(ussdBoliviaXamarin.Droid.PhoneCallAction_Android))]
 namespace ussdBoliviaXamarin.Droid
 {
     [Activity( Label = "Simple Megas", Icon = "@drawable/icon", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation )]
