@@ -8,8 +8,6 @@ namespace ussdBoliviaXamarin.Tests
 {
 	public class StartTests
 	{
-		static string[] Texts(Element element) => element.Descendants().Select(e => (e as Label)?.Text ?? (e as Button)?.Text).Where(t => t != null).ToArray();
-
 		static string[] Bundles(int telcoId)
 		{
 			var data = RootCodesData.getRootClassData();
@@ -23,8 +21,8 @@ namespace ussdBoliviaXamarin.Tests
 			Assert.IsType<NavigationPage>(Application.Current.MainPage);
 			Assert.IsType<HomePage>(home);
 			Assert.Equal("Simple Megas", home.Title);
-			Assert.Subset(Texts(home).ToHashSet(), new[] { "Paquetigos", "Paquetes Entel", "@DORBEZA" }.ToHashSet());
-			Assert.Contains(Texts(home), t => t.StartsWith("Esta aplicación funcionará"));
+			Assert.Subset(Phone.Texts(home).ToHashSet(), new[] { "Paquetigos", "Paquetes Entel", "@DORBEZA" }.ToHashSet());
+			Assert.Contains(Phone.Texts(home), t => t.StartsWith("Esta aplicación funcionará"));
 			Assert.NotNull(Resolver.Resolve<IPhoneService>());
 		}
 
@@ -47,7 +45,7 @@ namespace ussdBoliviaXamarin.Tests
 					Assert.Equal(App.rootData.colores[i], buttons[k].BackgroundColor);
 				}
 			}
-			Assert.Equal(Bundles(1), Texts(page).Where(t => t.Contains(" x Bs ")));
+			Assert.Equal(Bundles(1), Phone.Texts(page).Where(t => t.Contains(" x Bs ")));
 		}
 
 		[Fact]
@@ -58,11 +56,11 @@ namespace ussdBoliviaXamarin.Tests
 			Assert.Equal("Entel", Phone.Current.Title);
 			Phone.Tap("Entel Post-Pago");
 			Assert.Equal("Entel Post-Pago", Phone.Current.Title);
-			Assert.Equal(Bundles(2), Texts(Phone.Current).Where(t => t.Contains(" x Bs ")));
+			Assert.Equal(Bundles(2), Phone.Texts(Phone.Current).Where(t => t.Contains(" x Bs ")));
 			Application.Current.MainPage.SendBackButtonPressed();
 			Phone.Tap("Entel Pre-Pago");
 			Assert.Equal("Entel Pre-Pago", Phone.Current.Title);
-			Assert.Equal(Bundles(4), Texts(Phone.Current).Where(t => t.Contains(" x Bs ")));
+			Assert.Equal(Bundles(4), Phone.Texts(Phone.Current).Where(t => t.Contains(" x Bs ")));
 		}
 
 		[Fact]
