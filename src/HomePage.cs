@@ -36,6 +36,9 @@ namespace ussdBoliviaXamarin
 				Aspect = Aspect.AspectFit,
                 IsVisible = false,
 			};
+			var tapGestureRecognizers = new TapGestureRecognizer();
+			tapGestureRecognizers.Tapped += adsGesture;
+			ads.GestureRecognizers.Add(tapGestureRecognizers);
 
 			message = new Label()
 			{
@@ -204,9 +207,6 @@ namespace ussdBoliviaXamarin
 					CacheValidity = new System.TimeSpan(30, 0, 0, 0),
 					Uri = new Uri(App.rootInternetCall.image.source),
 				};
-				var tapGestureRecognizers = new TapGestureRecognizer();
-				tapGestureRecognizers.Tapped += adsGesture;
-				ads.GestureRecognizers.Add(tapGestureRecognizers);
 				ads.IsVisible = true;
 				// With the banner visible, the top padding shrinks from 90 to 30 so the carrier
 				// buttons stay near the top.
