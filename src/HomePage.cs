@@ -249,8 +249,10 @@ namespace ussdBoliviaXamarin
 		}
 		void adsGesture(object sender, EventArgs e)
 		{
-			// The tap opens image.url, while the banner picture itself comes from image.source.
-			Xamarin.Forms.Device.OpenUri(new System.Uri(App.rootInternetCall.image.url));
+			// The tap opens image.url, while the banner picture itself comes from image.source; a
+			// banner left from an earlier answer does nothing once the latest says "not set".
+			if (App.rootInternetCall.image.url != "not set")
+				Xamarin.Forms.Device.OpenUri(new System.Uri(App.rootInternetCall.image.url));
 		}
 
         /// <summary>

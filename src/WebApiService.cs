@@ -28,8 +28,8 @@ namespace ussdBoliviaXamarin {
 		public WebApiService() {}
 
 		/// <summary>
-		/// Never returns null on a network failure. It returns a placeholder with every field set
-		/// to "not set" so that callers can read the fields without checking.
+		/// Never returns null on a network failure or an HTTP error status. It returns a placeholder
+		/// with every field set to "not set" so that callers can read the fields without checking.
 		/// </summary>
 		public async static Task<RootInternetCall> getInternetRoot () {
 
@@ -46,16 +46,13 @@ namespace ussdBoliviaXamarin {
 				}
 				// Execute a request asynchronously
 				var response =await client.ExecuteTaskAsync (request);
-				if ( response.ErrorException != null )
+				if ( response.ErrorException != null || !response.IsSuccessful )
 				{
 					RootInternetCall _rCC = new RootInternetCall{
 						image = new Image{ source = "not set", url = "not set" },
 						alert = new Alert{ message = "not set", type = "not set" }};
 					return _rCC;
 				}
-				// A response that arrives with an HTTP error status but no transport exception
-				// still reaches the deserializer, so the result depends on whatever body the
-				// server sent.
 				string body = response.Content;
 
 				// Deserialice Json String

@@ -37,18 +37,19 @@ namespace ussdBoliviaXamarin.Tests
 		Page Start(string url, string type, string message)
 		{
 			File.WriteAllText(dataFile, JsonConvert.SerializeObject(new { image = new { source = Source, url }, alert = new { type, message } }));
-			Appear(() => Phone.Start());
+			Appear(() => Phone.Start(), service.IsListening ? message : "not set");
 			return Phone.Current;
 		}
 
 		/// <summary>
-		/// Makes the home page appear and waits until it has shown what the service answered.
+		/// Makes the home page appear and waits until it has shown the notice that the service answered,
+		/// and not a late answer to an earlier page.
 		/// </summary>
-		static void Appear(Action appear)
+		static void Appear(Action appear, string message)
 		{
 			App.rootInternetCall = null;
 			appear();
-			Assert.True(SpinWait.SpinUntil(() => App.rootInternetCall != null, 10000));
+			Assert.True(SpinWait.SpinUntil(() => App.rootInternetCall?.alert.message == message, 10000));
 			Thread.Sleep(50);
 		}
 
@@ -67,7 +68,7 @@ namespace ussdBoliviaXamarin.Tests
 			Assert.Equal("Aviso", Notice(home).Text);
 
 			Phone.Tap("Paquetigos");
-			Appear(() => Application.Current.MainPage.SendBackButtonPressed());
+			Appear(() => Application.Current.MainPage.SendBackButtonPressed(), "Aviso");
 			var output = Phone.Output(() => Banner(home).GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(g => g.SendTapped(Banner(home))));
 			Assert.Equal(Url, output.Trim());
 		}
@@ -81,11 +82,19 @@ namespace ussdBoliviaXamarin.Tests
 		}
 
 		[Fact]
-		public void NotSetOrUnreachableLeavesBothHiddenAndThePageWorks()
+		public void NotSetErrorStatusOrUnreachableLeavesBothHiddenAndThePageWorks()
 		{
 			var home = Start("not set", "normal", "not set");
 			Assert.False(Banner(home).IsVisible);
 			Assert.False(Notice(home).IsVisible);
+
+			// An error status with a page that is not JSON, after a banner was shown: its tap does nothing.
+			home = Start(Url, "normal", "Aviso");
+			Phone.Tap("Paquetigos");
+			service.Prefixes.Add("http://*:8090/x/");
+			service.Prefixes.Remove("http://*:8090/");
+			Appear(() => Application.Current.MainPage.SendBackButtonPressed(), "not set");
+			Assert.Empty(Phone.Output(() => Banner(home).GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(Banner(home))));
 
 			service.Stop();
 			home = Start(Url, "normal", "Aviso");
