@@ -13,7 +13,7 @@ namespace ussdBoliviaXamarin {
 			// The 50-unit top padding pushes both buttons down from the navigation bar.
 			StackLayout mainLayout = new StackLayout { Padding = new Thickness(0,50,0,4), Spacing = 20 };
 
-			var Button1 = new Button {
+			var postPago = new Button {
 				TextColor = Color.White,
 				FontSize=Device.GetNamedSize(NamedSize.Large,typeof(Button)),
 				BackgroundColor = Color.FromHex("#dc1447"),
@@ -25,14 +25,14 @@ namespace ussdBoliviaXamarin {
 				Image = "entel.png",
 				WidthRequest = App.width*0.9
 			};
-			mainLayout.Children.Add (Button1);
+			mainLayout.Children.Add (postPago);
 			// Telco id 2 is "Entel Post-Pago" in RootCodesData, and the ids here must stay in step
 			// with that list.
-			Button1.Clicked += async(object sender, EventArgs e) => {
+			postPago.Clicked += async(object sender, EventArgs e) => {
 				await Navigation.PushAsync(new TelcoPage(2));
 			};
 
-			Button Button2 = new Button {
+			Button prePago = new Button {
 				TextColor = Color.White,
 				FontSize=Device.GetNamedSize(NamedSize.Large,typeof(Button)),
 				BackgroundColor = Color.FromHex("#dc1447"),
@@ -44,9 +44,9 @@ namespace ussdBoliviaXamarin {
 				Image = "entel.png",
 				WidthRequest = App.width*0.9
 			};
-			mainLayout.Children.Add (Button2);
+			mainLayout.Children.Add (prePago);
 
-			Button2.Clicked += async(object sender, EventArgs e) => {
+			prePago.Clicked += async(object sender, EventArgs e) => {
 				// Telco id 4 is "Entel Pre-Pago".
 				await Navigation.PushAsync(new TelcoPage(4));
 			};

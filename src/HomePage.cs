@@ -20,7 +20,7 @@ namespace ussdBoliviaXamarin
 		Button lastUsedButton;
 		Button entel;
 		Button tigo;
-		Code obj;
+		Code lastUsedCode;
 
 		public HomePage()
 		{
@@ -36,9 +36,9 @@ namespace ussdBoliviaXamarin
 				Aspect = Aspect.AspectFit,
                 IsVisible = false,
 			};
-			var tapGestureRecognizers = new TapGestureRecognizer();
-			tapGestureRecognizers.Tapped += adsGesture;
-			ads.GestureRecognizers.Add(tapGestureRecognizers);
+			var tapGestureRecognizer = new TapGestureRecognizer();
+			tapGestureRecognizer.Tapped += adsGesture;
+			ads.GestureRecognizers.Add(tapGestureRecognizer);
 
 			message = new Label()
 			{
@@ -164,9 +164,9 @@ namespace ussdBoliviaXamarin
                     var device = Resolver.Resolve<XLabs.Platform.Device.IDevice>();
                     if (device.PhoneService != null)
                     {
-                        if (await DisplayAlert("Esta seguro?", "Usted comprará el paquete " + obj.title + ". Continuar?", "Si", "No"))
+                        if (await DisplayAlert("Esta seguro?", "Usted comprará el paquete " + lastUsedCode.title + ". Continuar?", "Si", "No"))
                         {
-                            DependencyService.Get<IPhoneCallAction>().CallNumber(obj.code);
+                            DependencyService.Get<IPhoneCallAction>().CallNumber(lastUsedCode.code);
                         }
                         else
                         {
@@ -191,8 +191,8 @@ namespace ussdBoliviaXamarin
                 // First throws if no code matches the saved id, and nothing here guards that, so a
                 // stored id missing from the current code list fails this whole method before the
                 // online data is fetched.
-                obj = App.rootData.codes.Where(t => t.id == id).First();
-                lastUsedButton.Text = obj.title;
+                lastUsedCode = App.rootData.codes.Where(t => t.id == id).First();
+                lastUsedButton.Text = lastUsedCode.title;
             }
 			RootInternetCall myjson = await WebApiService.getInternetRoot();
 

@@ -67,8 +67,8 @@ namespace ussdBoliviaXamarin {
 					// bundle.
 					btnCode.Clicked += async (object sender, EventArgs e) => {
 
-						var _DeviceService = XLabs.Ioc.Resolver.Resolve<XLabs.Platform.Device.IDevice> ();
-						if (_DeviceService.PhoneService != null) {
+						var device = XLabs.Ioc.Resolver.Resolve<XLabs.Platform.Device.IDevice> ();
+						if (device.PhoneService != null) {
 							var _Confirmation = await DisplayAlert("Esta seguro?","Usted comprará el paquete " + code.title + ". Continuar?","Si","No");
 							if ( _Confirmation ) {
 
