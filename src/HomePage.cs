@@ -194,9 +194,7 @@ namespace ussdBoliviaXamarin
                 lastUsedCode = App.rootData.codes.Where(t => t.id == id).First();
                 lastUsedButton.Text = lastUsedCode.title;
             }
-			RootInternetCall myjson = await WebApiService.getInternetRoot();
-
-			App.rootInternetCall = myjson;
+			App.rootInternetCall = await WebApiService.getInternetRoot();
 			// The text "not set" is the marker for no banner; only when it differs is the image
 			// loaded and made tappable.
 			if (App.rootInternetCall.image.url != "not set")
@@ -240,8 +238,7 @@ namespace ussdBoliviaXamarin
 		{
 			// The faulted continuation observes any exception from getInternetData so it does not
 			// surface as unobserved; on failure the page keeps whatever was already shown.
-			var task = getInternetData();
-			task.ContinueWith(delegate {
+			getInternetData().ContinueWith(delegate {
 				
 			}, TaskContinuationOptions.OnlyOnFaulted);
 			base.OnAppearing();
@@ -268,7 +265,7 @@ namespace ussdBoliviaXamarin
 			tigo.WidthRequest = width * .9;
 			// The stack is at least as tall as the page, so the contact text and button can sit at
 			// the bottom.
-			stacklay.MinimumHeightRequest = height * 1;
+			stacklay.MinimumHeightRequest = height;
         }
 
     }

@@ -69,8 +69,7 @@ namespace ussdBoliviaXamarin {
 
 						var device = XLabs.Ioc.Resolver.Resolve<XLabs.Platform.Device.IDevice> ();
 						if (device.PhoneService != null) {
-							var _Confirmation = await DisplayAlert("Esta seguro?","Usted comprará el paquete " + code.title + ". Continuar?","Si","No");
-							if ( _Confirmation ) {
+							if ( await DisplayAlert("Esta seguro?","Usted comprará el paquete " + code.title + ". Continuar?","Si","No") ) {
 
 								// The id is saved before dialing so that it is recorded even if
 								// the navigation below fails.

@@ -48,15 +48,12 @@ namespace ussdBoliviaXamarin {
 				var response =await client.ExecuteTaskAsync (request);
 				if ( response.ErrorException != null || !response.IsSuccessful )
 				{
-					RootInternetCall _rCC = new RootInternetCall{
+					return new RootInternetCall{
 						image = new Image{ source = "not set", url = "not set" },
 						alert = new Alert{ message = "not set", type = "not set" }};
-					return _rCC;
 				}
-				string body = response.Content;
-
 				// Deserialice Json String
-				return JsonConvert.DeserializeObject<RootInternetCall> (body);
+				return JsonConvert.DeserializeObject<RootInternetCall> (response.Content);
 
 		}
 
